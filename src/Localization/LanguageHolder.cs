@@ -1,0 +1,22 @@
+using System.Runtime.CompilerServices;
+
+namespace Localization
+{
+	internal class LanguageHolder
+	{
+		private string _lan;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public string GetLanguage()
+		{
+			string str = this._lan;
+			return str;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SetLanguage(string value)
+		{
+			this._lan = value;
+		}
+	}
+}

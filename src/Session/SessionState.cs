@@ -1,0 +1,7 @@
+namespace Session
+{
+    class SessionState
+    {
+        public static ServerTestModel.UserInfo CurrentUser;
+    }
+}
