@@ -1,0 +1,51 @@
+#!/usr/bin/env bash
+# ./run.sh test    builds everything and runs the tests
+# ./run.sh start   builds and starts TEMPerV21 with its stand-ins
+# Scratch files (the PostgreSQL cluster, the stand-in thermometer's file, logs) go to $TMPDIR/temperv21.
+set -e
+cd "$(dirname "$0")"
+root=$PWD
+scratch=${TMPDIR:-/tmp}/temperv21
+mkdir -p "$scratch"
+export MONO_IOMAP=all
+
+as_postgres() {
+  if [ "$(id -u)" = 0 ]; then su postgres -c "$1"; else sh -c "$1"; fi
+}
+
+# PostgreSQL on the port of the connection string in src/App.config, with the accounts' schema.
+database() {
+  local data=$scratch/pg
+  if [ ! -s "$data/PG_VERSION" ]; then
+    mkdir -p "$data"
+    [ "$(id -u)" = 0 ] && chown postgres "$scratch" "$data"
+    as_postgres "initdb -D '$data' -A trust -U postgres" >/dev/null
+  fi
+  as_postgres "pg_ctl -D '$data' status" >/dev/null ||
+    as_postgres "pg_ctl -D '$data' -o '-p 54320 -k $scratch' -l '$scratch/pg.log' -w start" >/dev/null
+  PGOPTIONS='-c client_min_messages=warning' psql -h localhost -p 54320 -U postgres -q -f src/ServerTestBLL/UserInfo.sql
+}
+
+case "$1" in
+test)
+  dotnet build tests/TEMPerV21.Tests.csproj -nologo -v q
+  database
+  if [ ! -e /tmp/.X77-lock ]; then Xvfb :77 -screen 0 1024x768x24 >/dev/null 2>&1 & sleep 1; fi
+  export DISPLAY=:77 XDG_DATA_HOME=$scratch/test-settings
+  rm -rf "$XDG_DATA_HOME"
+  cd tests/bin/Debug/net48
+  mono xunit.console.exe TEMPerV21.Tests.dll -noshadow
+  ;;
+start)
+  dotnet build src/TEMPerV21.csproj -nologo -v q
+  database
+  export TEMPER_DEVICE=${TEMPER_DEVICE:-$scratch/device.txt} DOTMSN_PORT=${DOTMSN_PORT:-1863}
+  [ -e "$TEMPER_DEVICE" ] || echo "TEMPerHUM_V1.2 23.5 45.0" > "$TEMPER_DEVICE"
+  cd src/bin/Debug/net48
+  exec mono TEMPerV21.exe
+  ;;
+*)
+  sed -n '2,4s/^# //p' "$0"
+  exit 2
+  ;;
+esac
