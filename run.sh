@@ -37,12 +37,14 @@ test)
   mono xunit.console.exe TEMPerV21.Tests.dll -noshadow
   ;;
 start)
-  dotnet build src/TEMPerV21.csproj -nologo -v q
+  dotnet build stubs/ServerTest/ServerTest.csproj -nologo -v q
   database
+  trap 'kill $(jobs -p) 2>/dev/null' EXIT
+  (cd stubs/ServerTest/bin/Debug/net48 && exec mono ServerTest.exe >"$scratch/server.log" 2>&1) &
   export TEMPER_DEVICE=${TEMPER_DEVICE:-$scratch/device.txt} DOTMSN_PORT=${DOTMSN_PORT:-1863}
   [ -e "$TEMPER_DEVICE" ] || echo "TEMPerHUM_V1.2 23.5 45.0" > "$TEMPER_DEVICE"
   cd src/bin/Debug/net48
-  exec mono TEMPerV21.exe
+  mono TEMPerV21.exe
   ;;
 *)
   sed -n '2,4s/^# //p' "$0"

@@ -34,6 +34,7 @@ namespace TEMPerV21
             menuMSN = new ToolStripMenuItem();
             menuCurve = new ToolStripMenuItem();
             menuDataCurve = new ToolStripMenuItem();
+            menuRemote = new ToolStripMenuItem();
             menuSettings = new ToolStripMenuItem();
             menuLanguage = new ToolStripMenuItem();
             menuEnglish = new ToolStripMenuItem();
@@ -61,7 +62,7 @@ namespace TEMPerV21
             // 
             // menuWindows
             // 
-            menuWindows.DropDownItems.AddRange(new ToolStripItem[] { menuMSN, menuCurve, menuDataCurve });
+            menuWindows.DropDownItems.AddRange(new ToolStripItem[] { menuMSN, menuCurve, menuDataCurve, menuRemote });
             menuWindows.Name = "menuWindows";
             resources.ApplyResources(menuWindows, "menuWindows");
             // 
@@ -82,6 +83,12 @@ namespace TEMPerV21
             menuDataCurve.Name = "menuDataCurve";
             resources.ApplyResources(menuDataCurve, "menuDataCurve");
             menuDataCurve.Click += new System.EventHandler(menuDataCurve_Click);
+            // 
+            // menuRemote
+            // 
+            menuRemote.Name = "menuRemote";
+            resources.ApplyResources(menuRemote, "menuRemote");
+            menuRemote.Click += new System.EventHandler(menuRemote_Click);
             // 
             // menuSettings
             // 
@@ -198,6 +205,7 @@ namespace TEMPerV21
         private ToolStripMenuItem menuMSN;
         private ToolStripMenuItem menuCurve;
         private ToolStripMenuItem menuDataCurve;
+        private ToolStripMenuItem menuRemote;
         private ToolStripMenuItem menuSettings;
         private ToolStripMenuItem menuLanguage;
         private ToolStripMenuItem menuEnglish;

@@ -5,6 +5,7 @@ using Garvoria.LanguageLibrary;
 using TEMPerHUM;
 using TEMPerV1._0.ClassModle;
 using TEMPerV21.Properties;
+using TestClient;
 using UsbNative;
 
 namespace TEMPerV21
@@ -32,6 +33,7 @@ namespace TEMPerV21
         private Curve curve;
         private DataCurve dataCurve;
         private FormVo formVo;
+        private frmClient remote;
 
         public TEMPer2()
         {
@@ -43,6 +45,10 @@ namespace TEMPerV21
         {
             ReadDevice();
             ShowReading();
+            if (remote != null && !remote.IsDisposed)
+            {
+                remote.SendTEMPerInfo();
+            }
         }
 
         /// <summary>
@@ -201,6 +207,16 @@ namespace TEMPerV21
             }
             dataCurve.Show();
             dataCurve.Activate();
+        }
+
+        private void menuRemote_Click(object sender, EventArgs e)
+        {
+            if (remote == null || remote.IsDisposed)
+            {
+                remote = new frmClient();
+            }
+            remote.Show();
+            remote.Activate();
         }
 
         private void menuAbout_Click(object sender, EventArgs e)

@@ -146,7 +146,8 @@ namespace TestClient
             _userList = new TestCommon.UserCollection();
             _serverThread = new Thread(new ThreadStart(GetObject));//接收数据线程
             //SIO_UDP_CONNRESET：关闭远端不可达时的连接重置错误
-            _client.Client.IOControl(-1744830452, new byte[4], null);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                _client.Client.IOControl(-1744830452, new byte[4], null);
         }
 
         #endregion

@@ -255,6 +255,18 @@ namespace TestCommon
         public string Ip { get; set; }
 
         public string Prot { get; set; }
+
+        public string Temper { get; set; }
+
+        /// <summary>
+        /// 湿度,双探头设备为null
+        /// </summary>
+        public string Humidity { get; set; }
+
+        /// <summary>
+        /// 双探头设备的外部探头
+        /// </summary>
+        public string Outer { get; set; }
     }
     #endregion
 }
