@@ -41,6 +41,7 @@ start)
   database
   trap 'kill $(jobs -p) 2>/dev/null' EXIT
   (cd stubs/ServerTest/bin/Debug/net48 && exec mono ServerTest.exe >"$scratch/server.log" 2>&1) &
+  python3 -u -m smtpd -n -c DebuggingServer localhost:2525 >"$scratch/mail.log" 2>&1 &
   export TEMPER_DEVICE=${TEMPER_DEVICE:-$scratch/device.txt} DOTMSN_PORT=${DOTMSN_PORT:-1863}
   [ -e "$TEMPER_DEVICE" ] || echo "TEMPerHUM_V1.2 23.5 45.0" > "$TEMPER_DEVICE"
   cd src/bin/Debug/net48

@@ -37,7 +37,7 @@ namespace TEMPerV21.Tests
             return condition();
         }
 
-        /// <summary>Runs the action and closes each message box it shows; returns their texts.</summary>
+        /// <summary>Runs the action and closes each message box it shows, waiting for one; returns their texts.</summary>
         public static List<string> MessageBoxes(Action action)
         {
             List<string> texts = new List<string>();
@@ -51,7 +51,15 @@ namespace TEMPerV21.Tests
                 }
             };
             timer.Start();
-            try { action(); } finally { timer.Dispose(); }
+            try
+            {
+                action();
+                Until(() => texts.Count > 0, 5);
+            }
+            finally
+            {
+                timer.Dispose();
+            }
             return texts;
         }
     }

@@ -338,7 +338,7 @@ namespace TEMPerHUM
                 msgs += Language.dnLostPassMsgEn5;
             }
 
-            string[] arrMess ={ "", emial, subject, "", "", msgs };
+            string[] arrMess ={ Language.lbEmailEmail, emial, subject, "", "", msgs };
 
             m_SMail.SetmsgUn(arrMess);
             m_SMail.Login();

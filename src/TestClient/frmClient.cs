@@ -65,6 +65,7 @@ namespace TestClient
             {
                 MessageBox.Show(Client.IsLogin ? (En ? "Wrong account or password" : "账号或密码错误")
                     : (En ? "The server does not answer" : "服务器没有响应"));
+                DetachClient();
                 client.Dispose();
                 client = null;
                 return;
@@ -75,7 +76,7 @@ namespace TestClient
 
         private void btnForgot_Click(object sender, EventArgs e)
         {
-            new ForgotPwdForm().ShowDialog(this);
+            new ForgotPwdForm().Show();
         }
 
         /// <summary>
@@ -91,9 +92,22 @@ namespace TestClient
             timerHeart.Stop();
             if (client != null)
             {
+                DetachClient();
                 client.Logout();
                 client = null;
             }
+        }
+
+        /// <summary>
+        /// 断开回调,退出后接收线程不再调用本窗口
+        /// </summary>
+        private void DetachClient()
+        {
+            client.OnUserChanged = null;
+            client.OnNewUserSendDeviceMsg = null;
+            client.OnUserMessageWriteText = null;
+            client.OnAddLogCurreData = null;
+            client.OnWriteMessage = null;
         }
         #endregion
 
