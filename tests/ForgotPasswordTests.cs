@@ -31,8 +31,7 @@ namespace TEMPerV21.Tests
                 }));
                 using (TEMPer2 main = new TEMPer2())
                 {
-                    ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[3].PerformClick();
-                    frmClient remote = Application.OpenForms.OfType<frmClient>().Single();
+                    frmClient remote = Helpers.OpenRemote(main);
                     Helpers.Find<Button>(remote, "btnForgot").PerformClick();
                     ForgotPwdForm form = Application.OpenForms.OfType<ForgotPwdForm>().Single();
                     Func<string, string, string> send = (account, email) =>

@@ -25,6 +25,13 @@ namespace TEMPerV21.Tests
             return (T)parent.Controls.Find(name, true).Single();
         }
 
+        /// <summary>Opens the remote monitoring window from the main window's menu.</summary>
+        public static TestClient.frmClient OpenRemote(TEMPer2 main)
+        {
+            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[3].PerformClick();
+            return Application.OpenForms.OfType<TestClient.frmClient>().Single();
+        }
+
         /// <summary>Pumps the UI until the condition holds or the seconds run out.</summary>
         public static bool Until(Func<bool> condition, int seconds = 10)
         {

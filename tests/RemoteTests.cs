@@ -55,9 +55,7 @@ namespace TEMPerV21.Tests
         private static frmClient OpenAndLogIn(TEMPer2 main, string password, List<string> messages = null)
         {
             File.Delete(Path.Combine(Application.StartupPath, "UserRemark.xml"));
-            ToolStripMenuItem windows = (ToolStripMenuItem)main.MainMenuStrip.Items[0];
-            windows.DropDownItems[3].PerformClick();
-            frmClient form = Application.OpenForms.OfType<frmClient>().Single();
+            frmClient form = Helpers.OpenRemote(main);
             Helpers.Find<TextBox>(form, "txtAccount").Text = "alice";
             Helpers.Find<TextBox>(form, "txtPassword").Text = password;
             List<string> shown = Helpers.MessageBoxes(() => Helpers.Find<Button>(form, "btnLogin").PerformClick());

@@ -154,16 +154,8 @@ namespace TEMPerV21
             }
             lblStatus.Text = firmware.Replace("\0", "");
             lblValue1.Text = Line(vsensor.Temperature, vsensor.TempMax, vsensor.TempMin, vsensor.TempAvg, true);
-            if (type == 2)
-            {
-                lblName2.Text = en ? "Outer probe" : "外部探头";
-                lblValue2.Text = Line(temp, maxtemp, mintemp, avgtemp, true);
-            }
-            else
-            {
-                lblName2.Text = en ? "Humidity" : "湿度";
-                lblValue2.Text = Line(temp, maxtemp, mintemp, avgtemp, false);
-            }
+            lblName2.Text = type == 2 ? (en ? "Outer probe" : "外部探头") : (en ? "Humidity" : "湿度");
+            lblValue2.Text = Line(temp, maxtemp, mintemp, avgtemp, type == 2);
         }
 
         private string Line(double current, double max, double min, double avg, bool temperature)
@@ -185,8 +177,7 @@ namespace TEMPerV21
                 msn = new MSN();
                 msn.temper = this;
             }
-            msn.Show();
-            msn.Activate();
+            ShowWindow(msn);
         }
 
         private void menuCurve_Click(object sender, EventArgs e)
@@ -195,8 +186,7 @@ namespace TEMPerV21
             {
                 curve = new Curve();
             }
-            curve.Show();
-            curve.Activate();
+            ShowWindow(curve);
         }
 
         private void menuDataCurve_Click(object sender, EventArgs e)
@@ -205,8 +195,7 @@ namespace TEMPerV21
             {
                 dataCurve = new DataCurve();
             }
-            dataCurve.Show();
-            dataCurve.Activate();
+            ShowWindow(dataCurve);
         }
 
         private void menuRemote_Click(object sender, EventArgs e)
@@ -215,8 +204,7 @@ namespace TEMPerV21
             {
                 remote = new frmClient();
             }
-            remote.Show();
-            remote.Activate();
+            ShowWindow(remote);
         }
 
         private void menuAbout_Click(object sender, EventArgs e)
@@ -225,8 +213,16 @@ namespace TEMPerV21
             {
                 formVo = new FormVo();
             }
-            formVo.Show();
-            formVo.Activate();
+            ShowWindow(formVo);
+        }
+
+        /// <summary>
+        /// 显示窗口并置于前面
+        /// </summary>
+        private static void ShowWindow(Form form)
+        {
+            form.Show();
+            form.Activate();
         }
 
         private void menuInstructions_Click(object sender, EventArgs e)
