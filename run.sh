@@ -30,11 +30,10 @@ case "$1" in
 test)
   dotnet build tests/TEMPerV21.Tests.csproj -nologo -v q
   database
-  if [ ! -e /tmp/.X77-lock ]; then Xvfb :77 -screen 0 1024x768x24 >/dev/null 2>&1 & sleep 1; fi
-  export DISPLAY=:77 XDG_DATA_HOME=$scratch/test-settings
+  export XDG_DATA_HOME=$scratch/test-settings
   rm -rf "$XDG_DATA_HOME"
   cd tests/bin/Debug/net48
-  mono xunit.console.exe TEMPerV21.Tests.dll -noshadow
+  xvfb-run -a -s "-screen 0 1024x768x24" mono xunit.console.exe TEMPerV21.Tests.dll -noshadow
   ;;
 start)
   dotnet build stubs/ServerTest/ServerTest.csproj -nologo -v q
