@@ -50,15 +50,18 @@ namespace TEMPerV21.Tests
         }
 
         [Fact]
-        public void NoDeviceIsShown()
+        public void NoDeviceIsShownAndItsLastReadingDropped()
         {
             Settings.Default.utils = 0;
-            Helpers.Device(null);
+            Helpers.Device("TEMPerHUM_V1.2 23.5 45.0");
             using (TEMPer2 main = new TEMPer2())
             {
                 main.ReadDevice();
+                Helpers.Device(null);
+                main.ReadDevice();
                 main.ShowReading();
                 Assert.Equal("No device", Helpers.Find<Label>(main, "lblStatus").Text);
+                Assert.Null(TEMPer2.vsensor);
             }
         }
 

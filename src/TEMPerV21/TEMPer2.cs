@@ -15,7 +15,7 @@ namespace TEMPerV21
         public static int vid = 0x0C45;
         public static int pid = 0x7401;
         /// <summary>
-        /// 当前、最高、最低、平均温度;收到第一个数据前为null
+        /// 当前、最高、最低、平均温度;收到第一个数据前和没有设备时为null
         /// </summary>
         public static CSensor vsensor = null;
         /// <summary>
@@ -60,6 +60,7 @@ namespace TEMPerV21
             if (handle.ToInt32() == -1)
             {
                 firmware = null;
+                vsensor = null;
                 return;
             }
             try
