@@ -81,6 +81,7 @@ namespace TEMPerV21.Tests
             using (Receiver receiver = new Receiver())
             {
                 main.ReadDevice();
+                main.Show();
                 frmClient form = OpenAndLogIn(main, "secret1");
                 receiver.Show();
                 Client bob = Bob();
@@ -97,14 +98,16 @@ namespace TEMPerV21.Tests
                     Helpers.Find<Button>(form, "btnHighLow").PerformClick();
                     Assert.True(Helpers.Until(() => log.Text.Contains("bob: Temperature:High 23.500C  Low 23.500C  Average 23.500C  At ")));
                     Assert.True(Helpers.Until(() => receiver.Readings.Any(r => r.Temper == "23.500" && r.Humidity == "45.000")));
+
+                    main.Close();
+                    Assert.True(Helpers.Until(() => !bob._userList.Any(u => u.FullName == "alice")));
+                    Assert.True(form.IsDisposed);
                 }
                 finally
                 {
                     bob.OnAddLogCurreData = null;
                     bob.Logout();
                 }
-                Assert.True(Helpers.Until(() => users.Items.Count == 0));
-                form.Close();
             }
         }
 
@@ -139,6 +142,7 @@ namespace TEMPerV21.Tests
                 {
                     bob.Logout();
                 }
+                Assert.True(Helpers.Until(() => users.Items.Count == 0));
                 form.Close();
             }
         }

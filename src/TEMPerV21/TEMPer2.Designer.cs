@@ -194,6 +194,7 @@ namespace TEMPerV21
             MainMenuStrip = menuStrip1;
             MaximizeBox = false;
             Name = "TEMPer2";
+            FormClosing += new FormClosingEventHandler(TEMPer2_FormClosing);
             menuStrip1.ResumeLayout(false);
             menuStrip1.PerformLayout();
             ResumeLayout(false);

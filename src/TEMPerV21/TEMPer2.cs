@@ -208,6 +208,17 @@ namespace TEMPerV21
             ShowWindow(remote);
         }
 
+        /// <summary>
+        /// 关闭主窗口时关闭远程监控窗口,由它退出登录
+        /// </summary>
+        private void TEMPer2_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (remote != null && !remote.IsDisposed)
+            {
+                remote.Close();
+            }
+        }
+
         private void menuAbout_Click(object sender, EventArgs e)
         {
             if (formVo == null)
