@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
@@ -40,6 +41,10 @@ namespace TEMPerV21.Tests
                     writer.WriteLine("hello");
                     Assert.Equal("「？」を入力してください", reader.ReadLine());
                 }
+                Helpers.Find<Button>(msn, "msnClose").PerformClick();
+                Helpers.Find<Button>(msn, "msnLoginOkShow").PerformClick();
+                TreeNode contacts = Helpers.Find<TreeView>(msn, "msnTreeView").Nodes[0];
+                Assert.True(Helpers.Until(() => contacts.Nodes.Cast<TreeNode>().Any(n => n.Text == "alice@example.com")));
                 Helpers.Find<Button>(msn, "msnClose").PerformClick();
             }
         }

@@ -1,7 +1,9 @@
 // Stand-in for the DotMSN library (MSN Messenger client). The MSN network and its sign-in are not rebuilt:
 // Connect takes any account and listens on the loopback TCP port named by DOTMSN_PORT (default 1863).
 // Each connection is a contact: its first line is the contact's name, each further line a message to
-// the owner; Conversation.SendMessage writes a line back. Text is UTF-8.
+// the owner; Conversation.SendMessage writes a line back. Text is UTF-8. The network keeps each account's
+// contacts while the program runs: a contact that has connected to an account is in its AllList, once per
+// name, at every later sign-in of that account.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -115,7 +117,8 @@ namespace DotMSN
         public event SynchronizationCompletedHandler SynchronizationCompleted;
         public event ConversationCreatedHandler ConversationCreated;
 
-        private readonly List<Contact> contacts = new List<Contact>();
+        private static readonly Dictionary<string, List<Contact>> network = new Dictionary<string, List<Contact>>();
+        private List<Contact> contacts = new List<Contact>();
         private TcpListener listener;
 
         public bool Connected { get; private set; }
@@ -139,6 +142,13 @@ namespace DotMSN
             listener = new TcpListener(IPAddress.Loopback, int.Parse(port ?? "1863"));
             listener.Start();
             Owner = new Contact { Name = account, Status = MSNStatus.Online };
+            lock (network)
+            {
+                if (!network.TryGetValue(account, out contacts))
+                {
+                    network[account] = contacts = new List<Contact>();
+                }
+            }
             Connected = true;
             new Thread(Listen) { IsBackground = true }.Start();
         }
@@ -181,10 +191,15 @@ namespace DotMSN
                 NetworkStream stream = client.GetStream();
                 StreamReader reader = new StreamReader(stream, new UTF8Encoding(false));
                 StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false)) { AutoFlush = true };
-                Contact contact = new Contact { Name = reader.ReadLine(), Status = MSNStatus.Online };
+                string name = reader.ReadLine();
+                Contact contact;
                 lock (contacts)
                 {
-                    contacts.Add(contact);
+                    contact = contacts.Find(c => c.Name == name);
+                    if (contact == null)
+                    {
+                        contacts.Add(contact = new Contact { Name = name, Status = MSNStatus.Online });
+                    }
                 }
                 Conversation conversation = new Conversation(writer);
                 if (ConversationCreated != null)
