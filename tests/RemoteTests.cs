@@ -121,6 +121,7 @@ namespace TEMPerV21.Tests
                 List<string> messages = new List<string>();
                 frmClient form = OpenAndLogIn(main, "wrong", messages);
                 Assert.Equal(new[] { "Wrong account or password" }, messages);
+                Helpers.Find<Button>(form, "btnRefresh").PerformClick();
                 form.Close();
                 form = OpenAndLogIn(main, "secret1");
                 Client bob = Bob();

@@ -141,7 +141,10 @@ namespace TestClient
 
         private void btnRefresh_Click(object sender, EventArgs e)
         {
-            client.DownloadUserList();
+            if (client != null)
+            {
+                client.DownloadUserList();
+            }
         }
 
         private void btnRemark_Click(object sender, EventArgs e)
