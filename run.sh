@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # ./run.sh test    builds everything and runs the tests
 # ./run.sh start   builds and starts TEMPerV21 with its stand-ins
+# ./run.sh mail    runs the local mail server that start and the tests send to
 # Scratch files (the PostgreSQL cluster, the stand-in thermometer's file, logs) go to $TMPDIR/temperv21.
 set -e
 cd "$(dirname "$0")"
@@ -26,6 +27,26 @@ database() {
   PGOPTIONS='-c client_min_messages=warning' psql -h localhost -p 54320 -U postgres -q -f src/ServerTestBLL/UserInfo.sql
 }
 
+# SMTP with STARTTLS on localhost:2525 (src/App.config), with a certificate made here and put in Mono's
+# trust store of this user; each mail is printed.
+mail() {
+  [ -s "$scratch/mail.pem" ] || openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
+    -addext subjectAltName=DNS:localhost -keyout "$scratch/mail.key" -out "$scratch/mail.pem" 2>/dev/null
+  local trust=${XDG_CONFIG_HOME:-$HOME/.config}/.mono/new-certs/Trust
+  mkdir -p "$trust" && cp "$scratch/mail.pem" "$trust/$(openssl x509 -subject_hash -noout -in "$scratch/mail.pem").0"
+  exec /usr/bin/python3 -u - "$scratch" <<'EOF'
+import ssl, sys, time
+from aiosmtpd.controller import Controller
+from aiosmtpd.handlers import Debugging
+tls = ssl.create_default_context(ssl.Purpose.CLIENT_AUTH)
+tls.set_ciphers('DEFAULT@SECLEVEL=0')
+tls.load_cert_chain(sys.argv[1] + '/mail.pem', sys.argv[1] + '/mail.key')
+Controller(Debugging(sys.stdout), hostname='localhost', port=2525, tls_context=tls, require_starttls=True,
+           auth_exclude_mechanism=['LOGIN', 'PLAIN']).start()
+while True: time.sleep(60)
+EOF
+}
+
 case "$1" in
 test)
   dotnet build tests/TEMPerV21.Tests.csproj -nologo -v q
@@ -40,14 +61,17 @@ start)
   database
   trap 'kill $(jobs -p) 2>/dev/null' EXIT
   (cd stubs/ServerTest/bin/Debug/net48 && exec mono ServerTest.exe >"$scratch/server.log" 2>&1) &
-  python3 -u -m smtpd -n -c DebuggingServer localhost:2525 >"$scratch/mail.log" 2>&1 &
+  mail >"$scratch/mail.log" 2>&1 &
   export TEMPER_DEVICE=${TEMPER_DEVICE:-$scratch/device.txt} DOTMSN_PORT=${DOTMSN_PORT:-1863}
   [ -e "$TEMPER_DEVICE" ] || echo "TEMPerHUM_V1.2 23.5 45.0" > "$TEMPER_DEVICE"
   cd src/bin/Debug/net48
   mono TEMPerV21.exe
   ;;
+mail)
+  mail
+  ;;
 *)
-  sed -n '2,4s/^# //p' "$0"
+  sed -n '2,5s/^# //p' "$0"
   exit 2
   ;;
 esac

@@ -1,9 +1,11 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
+using Npgsql;
 using TEMPerHUM;
 using TEMPerV21.Properties;
 using TestClient;
@@ -18,7 +20,7 @@ namespace TEMPerV21.Tests
         {
             Settings.Default.utils = 1;
             StringBuilder mail = new StringBuilder();
-            Process smtp = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer localhost:2525")
+            Process smtp = Process.Start(new ProcessStartInfo("bash", "../../../../run.sh mail")
                 { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             smtp.OutputDataReceived += (sender, e) => { lock (mail) mail.AppendLine(e.Data); };
             smtp.BeginOutputReadLine();
@@ -46,6 +48,13 @@ namespace TEMPerV21.Tests
                     Assert.Equal("Email is valid syntax. Please enter again!", send("alice", "alice@"));
                     Assert.Equal("This account does not exist in the system.", send("nobody", "alice@example.com"));
                     Assert.Equal("This account does not exist in the system using this email.", send("alice", "bob@example.com"));
+                    using (NpgsqlConnection db = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["ServerTest"].ConnectionString))
+                    {
+                        db.Open();
+                        new NpgsqlCommand("ALTER TABLE userinfo RENAME TO userinfo_away", db).ExecuteNonQuery();
+                        try { Assert.Equal("Error checked Email.", send("alice", "alice@example.com")); }
+                        finally { new NpgsqlCommand("ALTER TABLE userinfo_away RENAME TO userinfo", db).ExecuteNonQuery(); }
+                    }
                     lock (mail) Assert.Equal("", mail.ToString());
 
                     Assert.Equal(Language.dnSendSuccessPassEn, send("alice", "alice@example.com"));

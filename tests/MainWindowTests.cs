@@ -72,6 +72,7 @@ namespace TEMPerV21.Tests
             {
                 ToolStripMenuItem settings = (ToolStripMenuItem)main.MainMenuStrip.Items[1];
                 ToolStripMenuItem language = (ToolStripMenuItem)settings.DropDownItems[0];
+                settings.DropDownItems.Add(new ToolStripSeparator());
                 language.DropDownItems[1].PerformClick();
                 Assert.Equal(1, Settings.Default.utils);
                 Assert.Equal("窗口", main.MainMenuStrip.Items[0].Text);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using TEMPerV21.Properties;
@@ -25,6 +26,11 @@ namespace TEMPerV21.Tests
                 msn.Show();
                 Helpers.Find<TextBox>(msn, "txtAccount").Text = "bot@example.com";
                 Helpers.Find<TextBox>(msn, "txtPassword").Text = "secret1";
+                Action<Form> clickAutoLogin = form => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Helpers.Find<CheckBox>(form, "msnAutoLogin"), new object[] { EventArgs.Empty });
+                clickAutoLogin(msn);
+                Assert.True(Settings.Default.MSNAutoLogin);
+                Assert.DoesNotContain("secret1", Settings.Default.MSNpassword);
                 Helpers.Find<Button>(msn, "msnLoginOkShow").PerformClick();
                 Assert.True(Helpers.Until(() => Helpers.Find<Label>(msn, "msnLbTime").Text.EndsWith("Connected")));
 
@@ -46,6 +52,16 @@ namespace TEMPerV21.Tests
                 TreeNode contacts = Helpers.Find<TreeView>(msn, "msnTreeView").Nodes[0];
                 Assert.True(Helpers.Until(() => contacts.Nodes.Cast<TreeNode>().Any(n => n.Text == "alice@example.com")));
                 Helpers.Find<Button>(msn, "msnClose").PerformClick();
+
+                using (MSN again = new MSN())
+                {
+                    again.Show();
+                    Assert.Equal("secret1", Helpers.Find<TextBox>(again, "txtPassword").Text);
+                    Assert.True(Helpers.Until(() => Helpers.Find<Label>(again, "msnLbTime").Text.EndsWith("Connected")));
+                    Helpers.Find<Button>(again, "msnClose").PerformClick();
+                    clickAutoLogin(again);
+                    Assert.False(Settings.Default.MSNAutoLogin);
+                }
             }
         }
 

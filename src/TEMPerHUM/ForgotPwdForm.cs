@@ -32,6 +32,8 @@ namespace TEMPerHUM
 
         ServerTestModel.UserInfo userInfo;
 
+        Exception lookupError;
+
         string currentPwd = null;
 
         ServerTest.ADL.SMail m_SMail = null;
@@ -122,7 +124,15 @@ namespace TEMPerHUM
         public void GetUserInfoById( object o)
         {
 			userInfo = null;
-			userInfo = ServerTestBLL.UserInfoBLL.GetUserByLoginID(o.ToString());
+			lookupError = null;
+			try
+			{
+				userInfo = ServerTestBLL.UserInfoBLL.GetUserByLoginID(o.ToString());
+			}
+			catch (Exception ex)
+			{
+				lookupError = ex;
+			}
 			StatioenCompleted.Set();
         }
 
@@ -181,6 +191,10 @@ namespace TEMPerHUM
 					thr.IsBackground=true;
 					thr.Start(loginorEmail);
 					StatioenCompleted.WaitOne();
+					if (lookupError != null)
+					{
+						throw lookupError;
+					}
 
                     if (userInfo == null)
                     {

@@ -76,7 +76,7 @@ namespace TEMPerHUM
 				string str1 = streamReader.ReadToEnd();
 				streamReader.Close();
 				fileStream.Close();
-				this.RichTextBox1.Text = str1;
+				this.RichTextBox1.Rtf = str1;
 			}
 			catch (Exception exception)
 			{

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Threading;
 using TEMPerV21.Properties;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 using DotMSN;
 
 namespace TEMPerV21
@@ -238,7 +240,7 @@ namespace TEMPerV21
             {
                 Settings.Default.MSNAutoLogin = true;
                 Settings.Default.MSNname = txtAccount.Text.ToString();
-                Settings.Default.MSNpassword = txtPassword.Text.ToString();
+                Settings.Default.MSNpassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(txtPassword.Text), null, DataProtectionScope.CurrentUser));
                 Settings.Default.Save();
             }
             else
@@ -251,7 +253,7 @@ namespace TEMPerV21
         private void GetMSNInfomation()
         {
             txtAccount.Text = Settings.Default.MSNname;
-            txtPassword.Text = Settings.Default.MSNpassword;
+            txtPassword.Text = Settings.Default.MSNpassword == "" ? "" : Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Settings.Default.MSNpassword), null, DataProtectionScope.CurrentUser));
             msnAutoLogin.Checked = Settings.Default.MSNAutoLogin;
             if (Settings.Default.MSNAutoLogin == true)
             {

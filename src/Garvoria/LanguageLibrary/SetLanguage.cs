@@ -34,9 +34,9 @@ namespace Garvoria.LanguageLibrary
                 MenuStrip menuStrip1 = (MenuStrip)c;
                 if (menuStrip1.Items.Count > 0)
                 {
-                    foreach (ToolStripMenuItem item in menuStrip1.Items)
+                    foreach (ToolStripItem item in menuStrip1.Items)
                     {
-                        RecursionMenu(item, ctrResources);
+                        RecursionMenu(item as ToolStripMenuItem, ctrResources);
                     }
                 }
             }
@@ -56,9 +56,9 @@ namespace Garvoria.LanguageLibrary
                 ToolStripMenuItem item = tsmi;
                 if (item.DropDownItems.Count > 0)
                 {
-                    foreach (ToolStripMenuItem item1 in item.DropDownItems)
+                    foreach (ToolStripItem item1 in item.DropDownItems)
                     {
-                        RecursionMenu(item1, ctrResources);
+                        RecursionMenu(item1 as ToolStripMenuItem, ctrResources);
                     }
                 }
             }

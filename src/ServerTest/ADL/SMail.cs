@@ -56,6 +56,7 @@ namespace ServerTest.ADL
             client.UseDefaultCredentials = false;
             client.Credentials = new NetworkCredential(this.fromAddress, this.p);
             client.DeliveryMethod = SmtpDeliveryMethod.Network;
+            client.EnableSsl = true;
         }
         public Boolean SendMails()
         {
