@@ -6,25 +6,25 @@ namespace UsbNative
 {
 	internal class UsbDeviceApi
 	{
-		[DllImport("RDingUSB.dll", CharSet=CharSet.None, ExactSpelling=false, PreserveSig=true)]
-		public static extern IntPtr OpenUSBDevice(int p0, int p1);
+		[DllImport("RDingUSB.dll")]
+		public static extern IntPtr OpenUSBDevice(int vid, int pid);
 
-		[DllImport("RDingUSB.dll", CharSet=CharSet.None, ExactSpelling=false, PreserveSig=true)]
-		public static extern IntPtr CloseUSBDevice(IntPtr p0);
+		[DllImport("RDingUSB.dll")]
+		public static extern IntPtr CloseUSBDevice(IntPtr handle);
 
-		[DllImport("RDingUSB.dll", CharSet=CharSet.None, ExactSpelling=false, PreserveSig=true)]
-		public static extern bool ReadUSB(IntPtr p0, byte[] p1, uint p2, ref ulong p3);
+		[DllImport("RDingUSB.dll")]
+		public static extern bool ReadUSB(IntPtr handle, byte[] buffer, uint length, ref ulong read);
 
-		[DllImport("RDingUSB.dll", CharSet=CharSet.None, ExactSpelling=false, PreserveSig=true)]
-		public static extern bool WriteUSB(IntPtr p0, byte[] p1, uint p2, ref ulong p3);
+		[DllImport("RDingUSB.dll")]
+		public static extern bool WriteUSB(IntPtr handle, byte[] buffer, uint length, ref ulong written);
 
-		[DllImport("RDingUSB.dll", CharSet=CharSet.None, ExactSpelling=false, PreserveSig=true)]
-		public static extern ushort GetInputLength(IntPtr p0);
+		[DllImport("RDingUSB.dll")]
+		public static extern ushort GetInputLength(IntPtr handle);
 
-		[DllImport("RDingUSB.dll", CharSet=CharSet.None, ExactSpelling=false, PreserveSig=true)]
+		[DllImport("RDingUSB.dll")]
 		public static extern uint GetErrorMsg(ref string[] p0, uint p1);
 
-		[DllImport("RDingUSB.dll", CharSet=CharSet.None, ExactSpelling=false, PreserveSig=true)]
-		public static extern ushort GetOutputLength(IntPtr p0);
+		[DllImport("RDingUSB.dll")]
+		public static extern ushort GetOutputLength(IntPtr handle);
 	}
 }
