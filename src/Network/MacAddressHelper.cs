@@ -33,17 +33,16 @@ namespace Network
         /// </summary>  
         public static string GetMacAddress(string DestIP)
         {
-            string macAddress = DestIP;
-            if (macAddress == "")
+            if (DestIP == "")
             {
-                macAddress = GetLocalIpAddress();
+                DestIP = GetLocalIpAddress();
             }
-            Int32 ldest = inet_addr(macAddress); //目的ip  
+            Int32 ldest = inet_addr(DestIP); //目的ip  
             Int64 macinfo = new Int64();
             Int32 len = 6;
             try
             {
-                int res = SendARP(ldest, 0, ref macinfo, ref len);
+                SendARP(ldest, 0, ref macinfo, ref len);
                 string stmac = System.Convert.ToString(macinfo, 16);
                 while (stmac.Length < 12)
                 {

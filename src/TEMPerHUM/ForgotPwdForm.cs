@@ -27,7 +27,7 @@ namespace TEMPerHUM
         private string reg = @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$";
 
         public bool blloginid;
-		private System.Threading.ManualResetEvent StatioenCompleted =
+		private System.Threading.ManualResetEvent LookupCompleted =
 		  new System.Threading.ManualResetEvent(false);
 
         ServerTestModel.UserInfo userInfo;
@@ -133,7 +133,7 @@ namespace TEMPerHUM
 			{
 				lookupError = ex;
 			}
-			StatioenCompleted.Set();
+			LookupCompleted.Set();
         }
 
         public bool CheckedLoginId(ref string pwd)
@@ -186,11 +186,11 @@ namespace TEMPerHUM
                 }
                 else
                 {
-					StatioenCompleted.Reset();
+					LookupCompleted.Reset();
 					System.Threading.Thread thr= new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(GetUserInfoById));
 					thr.IsBackground=true;
 					thr.Start(loginorEmail);
-					StatioenCompleted.WaitOne();
+					LookupCompleted.WaitOne();
 					if (lookupError != null)
 					{
 						throw lookupError;

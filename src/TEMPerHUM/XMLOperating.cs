@@ -101,15 +101,15 @@ namespace TEMPerHUM
                 if (!isExist)
                 {
                     //创建一个element节点
-                    XmlElement node_macr = doc.CreateElement("User");
-                    node_macr.SetAttribute("mac", user.Mac);
+                    XmlElement userNode = doc.CreateElement("User");
+                    userNode.SetAttribute("mac", user.Mac);
                     if (user.RemarksName == null)
                     {
                         user.RemarksName = user.FullName;
                     }
                     //设置该节点的值
-                    node_macr.SetAttribute("remark", user.RemarksName);
-                    root.AppendChild(node_macr);
+                    userNode.SetAttribute("remark", user.RemarksName);
+                    root.AppendChild(userNode);
                 }
                 doc.Save(xmlpath);
 

@@ -117,9 +117,9 @@ namespace TEMPerV21
         {
             messenger.Owner.Status = MSNStatus.Busy;
             BeginInvoke(new ShowOnlineDelegate(ShowOnline));
-            foreach (Contact offliner in messenger.AllList)
+            foreach (Contact contact in messenger.AllList)
             {
-                BeginInvoke(new AddContactDelegate(AddContactNode), "msn", "msn", offliner.Name);
+                BeginInvoke(new AddContactDelegate(AddContactNode), "msn", "msn", contact.Name);
             }
         }
         private void msnLogin_Click(object sender, EventArgs e)

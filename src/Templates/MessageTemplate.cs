@@ -2,18 +2,18 @@ namespace Templates
 {
     class MessageTemplate
     {
-        private string strSubject = "";
-        private string strInfo = "";
+        private string greeting = "";
+        private string farewell = "";
         public string Greeting
         {
-            get { return strSubject; }
-            set { strSubject = value; }
+            get { return greeting; }
+            set { greeting = value; }
         }
 
         public string Farewell
         {
-            get { return strInfo; }
-            set { strInfo = value; }
+            get { return farewell; }
+            set { farewell = value; }
         }
 
     }

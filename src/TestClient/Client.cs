@@ -191,8 +191,8 @@ namespace TestClient
         public void Login(string userName, string password)
         {
             this._LocalUserName = userName;
-            C2S_LoginMessage p2DBHelper = new C2S_LoginMessage(userName, password,mac);//向服务器发送登录信息
-            SendMessage(p2DBHelper, _hostPoint);
+            C2S_LoginMessage loginMessage = new C2S_LoginMessage(userName, password,mac);//向服务器发送登录信息
+            SendMessage(loginMessage, _hostPoint);
 
           
         }
