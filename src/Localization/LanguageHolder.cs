@@ -9,8 +9,7 @@ namespace Localization
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetLanguage()
 		{
-			string str = this._lan;
-			return str;
+			return this._lan;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

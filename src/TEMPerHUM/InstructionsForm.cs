@@ -62,21 +62,21 @@ namespace TEMPerHUM
 		{
 			try
 			{
-				string str = Application.StartupPath + "";
+				string path = Application.StartupPath;
 				if (TEMPerV21.Properties.Settings.Default.utils != 0)
 				{
-					str = string.Concat(str, "\\InstH\\InstructCN.rtf");
+					path = string.Concat(path, "\\InstH\\InstructCN.rtf");
 				}
 				else
 				{
-					str = string.Concat(str, "\\InstF\\InstructEN.rtf");
+					path = string.Concat(path, "\\InstF\\InstructEN.rtf");
 				}
-				FileStream fileStream = new FileStream(str, FileMode.Open);
+				FileStream fileStream = new FileStream(path, FileMode.Open);
 				StreamReader streamReader = new StreamReader(fileStream, Encoding.Default);
-				string str1 = streamReader.ReadToEnd();
+				string rtf = streamReader.ReadToEnd();
 				streamReader.Close();
 				fileStream.Close();
-				this.RichTextBox1.Rtf = str1;
+				this.RichTextBox1.Rtf = rtf;
 			}
 			catch (Exception exception)
 			{

@@ -42,7 +42,6 @@ namespace TEMPerHUM
             doc.Load(xmlpath);
             //获取用户节点
             XmlNodeList xnList = doc.GetElementsByTagName("User");
-            XmlElement root = doc.DocumentElement;
             //判断文档中的Mac是否存在
             if (xnList.Count > 0)
             {

@@ -12,8 +12,7 @@ namespace TEMPerV21
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = !disposing || this.components == null;
-			if (!flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

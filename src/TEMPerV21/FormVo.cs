@@ -20,8 +20,7 @@ namespace TEMPerV21
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FormVo_Load(object sender, EventArgs e)
 		{
-			string fversion = Settings.Default.fversion;
-			this.label1.Text = fversion;
+			this.label1.Text = Settings.Default.fversion;
 			string str = ResourceStrings.fj(30896);
 			str += GlobalV.ObtaFenVer.Replace(ResourceStrings.fj(30916), "");
 			this.label4.Text = str;
@@ -37,8 +36,7 @@ namespace TEMPerV21
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = !disposing || this.components == null;
-			if (!flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

@@ -31,9 +31,9 @@ namespace TEMPerV21
                     messenger.ConversationCreated += new Messenger.ConversationCreatedHandler(this.ConversationCreatedHandler);
                     msnthread = new Thread(new ThreadStart(CountSecond));
                     msnthread.Start();
-                    messenger.Connect(txtAccount.Text.ToString(), txtPassword.Text.ToString());
+                    messenger.Connect(txtAccount.Text, txtPassword.Text);
                     msnthread.Abort();
-                    BeginInvoke(new ShowMessageDelegate(ShowStatus), txtAccount.Text.ToString() + "  Connected");
+                    BeginInvoke(new ShowMessageDelegate(ShowStatus), txtAccount.Text + "  Connected");
                     messenger.SynchronizeList();
                 }
             }
@@ -126,7 +126,7 @@ namespace TEMPerV21
         {
             try
             {
-                Settings.Default.MSNname = txtAccount.Text.ToString();
+                Settings.Default.MSNname = txtAccount.Text;
                 Settings.Default.Save();
                 int state = 0;
                 if (InternetGetConnectedState(ref state, 0))
@@ -140,7 +140,7 @@ namespace TEMPerV21
                         msnLoginFalsely.Hide();
                         msnWait.Show();
                         ConnectDelegate c = new ConnectDelegate(loginMSN);
-                        IAsyncResult ir1 = c.BeginInvoke(null, null);
+                        c.BeginInvoke(null, null);
                     }
                     else
                     {
@@ -239,7 +239,7 @@ namespace TEMPerV21
             if (msnAutoLogin.Checked == true)
             {
                 Settings.Default.MSNAutoLogin = true;
-                Settings.Default.MSNname = txtAccount.Text.ToString();
+                Settings.Default.MSNname = txtAccount.Text;
                 Settings.Default.MSNpassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(txtPassword.Text), null, DataProtectionScope.CurrentUser));
                 Settings.Default.Save();
             }
@@ -269,7 +269,7 @@ namespace TEMPerV21
                         msnLoginFalsely.Hide();
                         msnWait.Show();
                         ConnectDelegate c = new ConnectDelegate(loginMSN);
-                        IAsyncResult ir1 = c.BeginInvoke(null, null);
+                        c.BeginInvoke(null, null);
                     }
                     else
                     {

@@ -8,8 +8,7 @@ namespace Utilities
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string BuildTimestamp()
 		{
-			string str = string.Concat(new string[] { DateTime.Now.Year.ToString(), "-", DateTime.Now.Month.ToString(), "-", DateTime.Now.Day.ToString(), " ", DateTime.Now.Hour.ToString(), ":", DateTime.Now.Minute.ToString(), ":", DateTime.Now.Second.ToString() });
-			return str;
+			return string.Concat(new string[] { DateTime.Now.Year.ToString(), "-", DateTime.Now.Month.ToString(), "-", DateTime.Now.Day.ToString(), " ", DateTime.Now.Hour.ToString(), ":", DateTime.Now.Minute.ToString(), ":", DateTime.Now.Second.ToString() });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -38,16 +37,7 @@ namespace Utilities
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool IsValidEmail(string theEmail)
 		{
-			bool flag;
-			if ((!theEmail.Contains("@") ? false : theEmail.IndexOf('@') == theEmail.LastIndexOf('@')))
-			{
-				flag = true;
-			}
-			else
-			{
-				flag = false;
-			}
-			return flag;
+			return theEmail.Contains("@") && theEmail.IndexOf('@') == theEmail.LastIndexOf('@');
 		}
 	}
 }

@@ -53,10 +53,9 @@ namespace Garvoria.LanguageLibrary
             if (tsmi != null)
             {
                 ctrResources.ApplyResources(tsmi, tsmi.Name);
-                ToolStripMenuItem item = tsmi;
-                if (item.DropDownItems.Count > 0)
+                if (tsmi.DropDownItems.Count > 0)
                 {
-                    foreach (ToolStripItem item1 in item.DropDownItems)
+                    foreach (ToolStripItem item1 in tsmi.DropDownItems)
                     {
                         RecursionMenu(item1 as ToolStripMenuItem, ctrResources);
                     }
